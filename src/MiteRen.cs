@@ -684,6 +684,7 @@ namespace MiteRen
             this.panelSettingPage = new CustomPanel();
             this.chkHideCmdPrompt = new System.Windows.Forms.CheckBox();
             this.btnQuitOption = new System.Windows.Forms.Button();
+            this.btnRefresh = new System.Windows.Forms.Button();
             this.cmbFirmwareVersion = new System.Windows.Forms.ComboBox();
             this.lblVersion = new System.Windows.Forms.Label();
             this.panelSuccessPage = new CustomPanel();
@@ -848,6 +849,7 @@ namespace MiteRen
             this.panelSettingPage.BackColor = System.Drawing.Color.Transparent;
             this.panelSettingPage.Controls.Add(this.chkHideCmdPrompt);
             this.panelSettingPage.Controls.Add(this.btnQuitOption);
+            this.panelSettingPage.Controls.Add(this.btnRefresh);
             this.panelSettingPage.Controls.Add(this.cmbFirmwareVersion);
             this.panelSettingPage.Controls.Add(this.lblVersion);
             this.panelSettingPage.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -894,6 +896,30 @@ namespace MiteRen
             this.btnQuitOption.Click += new System.EventHandler(this.btnQuitOption_Click);
             this.btnQuitOption.MouseEnter += new System.EventHandler(this.BtnOrange_MouseEnter);
             this.btnQuitOption.MouseLeave += new System.EventHandler(this.BtnOrange_MouseLeave);
+            // 
+            // btnRefresh
+            // 
+            this.btnRefresh.BackColor = System.Drawing.Color.Transparent;
+            this.btnRefresh.BackgroundImage = global::MiteRen.Properties.Resources.button_white;
+            this.btnRefresh.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
+            this.btnRefresh.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnRefresh.FlatAppearance.BorderColor = System.Drawing.Color.Black;
+            this.btnRefresh.FlatAppearance.BorderSize = 0;
+            this.btnRefresh.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
+            this.btnRefresh.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
+            this.btnRefresh.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnRefresh.Font = new System.Drawing.Font("Poppins", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnRefresh.ForeColor = System.Drawing.Color.White;
+            this.btnRefresh.Location = new System.Drawing.Point(145, 373);
+            this.btnRefresh.Margin = new System.Windows.Forms.Padding(0);
+            this.btnRefresh.Name = "btnRefresh";
+            this.btnRefresh.Size = new System.Drawing.Size(200, 40);
+            this.btnRefresh.TabIndex = 22;
+            this.btnRefresh.Text = "Refresh";
+            this.btnRefresh.UseVisualStyleBackColor = false;
+            this.btnRefresh.Click += new System.EventHandler(this.BtnRefresh_Click);
+            this.btnRefresh.MouseEnter += new System.EventHandler(this.BtnWhite_MouseEnter);
+            this.btnRefresh.MouseLeave += new System.EventHandler(this.BtnWhite_MouseLeave);
             // 
             // cmbFirmwareVersion
             // 
@@ -1033,6 +1059,7 @@ namespace MiteRen
         private ComboBox cmbFirmwareVersion;
         private CustomPanel panelSettingPage;
         private Button btnQuitOption;
+        private Button btnRefresh;
         private Button btnSendCmd;
         private Button btnCOMPort;
         private Button btnReadUpdGuide;

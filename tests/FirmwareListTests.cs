@@ -23,7 +23,7 @@ namespace MiteRen.Tests
                 h.Firmware("Dradeto_1.3.ino.hex", Hex);
                 h.Firmware("notes.txt", "not firmware");
                 h.Firmware("Old.HEX", Hex);
-                // Newest last in the folder's own listing order, shown first.
+                // Shown in the reverse of the folder's own listing order, the first one selected.
                 var inFolder = Directory.GetFiles(Path.Combine(h.Dir, "firmware")).Where(f => f.EndsWith(".hex"))
                     .Select(f => Path.GetFileName(f) == "Dradeto_1.2.ino.hex" ? "Dradeto 1.2" : "Dradeto 1.3");
                 h.Show();
@@ -31,10 +31,11 @@ namespace MiteRen.Tests
                 var combo = h.Get<ComboBox>("cmbFirmwareVersion");
                 Assert.Equal(inFolder.Reverse().ToArray(), Listed(h));
                 Assert.Equal(0, combo.SelectedIndex);
-                Assert.Equal("MiteRen (update version " + Listed(h)[0].Substring(8) + ")", h.Form.Text);
 
-                combo.SelectedIndex = 1;
-                Assert.Equal("MiteRen (update version " + Listed(h)[1].Substring(8) + ")", h.Form.Text);
+                combo.SelectedIndex = System.Array.IndexOf(Listed(h), "Dradeto 1.2");
+                Assert.Equal("MiteRen (update version 1.2)", h.Form.Text);
+                combo.SelectedIndex = System.Array.IndexOf(Listed(h), "Dradeto 1.3");
+                Assert.Equal("MiteRen (update version 1.3)", h.Form.Text);
             }
         }
 

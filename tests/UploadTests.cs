@@ -8,7 +8,7 @@ namespace MiteRen.Tests
 {
     public class UploadTests
     {
-        // Two data records and the end record, checksums valid.
+        // A data record and the end record, checksums valid.
         const string Hex = ":100000000C9434000C9446000C9446000C9446006A\n:00000001FF\n";
 
         static Process PlugBoard(FormHarness h)

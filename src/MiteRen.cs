@@ -49,6 +49,9 @@ namespace MiteRen
         //-----------------------------------------------------------------------------------------
         #region Class
         private USBDevice USBDradeto                     = new USBDevice();
+        private PrivateFontCollection privateFon;
+        private ManagementEventWatcher watcher;
+        private ManagementEventWatcher removeWatcher;
         #endregion
         //-----------------------------------------------------------------------------------------
         #region Constant
@@ -238,6 +241,7 @@ namespace MiteRen
                                 }
                             ));
                         }
+                        process.Dispose();
                     });
                 }
             }
@@ -331,13 +335,13 @@ namespace MiteRen
         {
             // WMI polls every 2 seconds (WITHIN 2) for any new PnP device. Handlers fire on a WMI
             // thread, not the UI thread.
-            ManagementEventWatcher watcher = new ManagementEventWatcher(
+            watcher = new ManagementEventWatcher(
                 new WqlEventQuery("SELECT * FROM __InstanceCreationEvent " + "WITHIN 2 " +
                 "WHERE TargetInstance ISA 'Win32_PnPEntity'"));
             watcher.EventArrived += new EventArrivedEventHandler(USBDeviceInsertedEvent);
             watcher.Start();
 
-            ManagementEventWatcher removeWatcher = new ManagementEventWatcher(
+            removeWatcher = new ManagementEventWatcher(
                 new WqlEventQuery("SELECT * FROM __InstanceDeletionEvent " + "WITHIN 2 " +
                 "WHERE TargetInstance ISA 'Win32_PnPEntity'"));
             removeWatcher.EventArrived += new EventArrivedEventHandler(USBDeviceRemovedEvent);
@@ -528,7 +532,9 @@ namespace MiteRen
             // Detects the driver by its service name. When none is found and the user confirms,
             // the bundled installer is launched, but nothing happens if the file is absent.
             ManagementObjectSearcher finder = new ManagementObjectSearcher("Select * From Win32_SystemDriver Where Name = '" + v_Driver_Name + "'");
-            if (finder.Get().Count == 0)
+            ManagementObjectCollection drivers = finder.Get();
+            finder.Dispose();
+            if (drivers.Count == 0)
             {
                 string messageBoxText = v_install_driver_message;
                 string caption = v_install_driver_title;
@@ -541,6 +547,7 @@ namespace MiteRen
                     }
                 }
             }
+            drivers.Dispose();
         }
         //---------------------------------
         private void ChangeToMainPanel()
@@ -620,7 +627,7 @@ namespace MiteRen
             // Fonts are applied to top-level controls and to the direct children of each panel
             // only, one level deep. The label and buttons keep their sizes and change only their
             // family.
-            PrivateFontCollection privateFon = new PrivateFontCollection();
+            privateFon = new PrivateFontCollection();
             if (File.Exists(v_FontDirPath + v_FontFileName))
             {
                 // Families[0] is the family from the single file added here.
@@ -641,8 +648,6 @@ namespace MiteRen
                 foreach (Control c in panelSettingPage.Controls)
                     c.Font = new Font(privateFon.Families[0], c.Font.Size);
             }
-
-            privateFon.Dispose();
         }
         #endregion
         #endregion
@@ -663,7 +668,16 @@ namespace MiteRen
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // Stopped here, as their handlers BeginInvoke on this form.
+                watcher?.Stop();
+                removeWatcher?.Stop();
+            }
             base.Dispose(disposing);
+            // Released only once the controls that use its fonts are gone.
+            if (disposing)
+                privateFon.Dispose();
         }
 
         /// <summary>

@@ -86,17 +86,20 @@ namespace MiteRen
             // width of 200 with Value 30 and Maximum 100 gives 60.
             Values.Width = (int)(Values.Width * ((double)Value / Maximum));
 
-            // Draws the themed bar over the white body, but only inside the area being repainted.
+            // Draws the themed bar over the white body, across the whole control.
             if (ProgressBarRenderer.IsSupported) 
-                ProgressBarRenderer.DrawHorizontalBar(e.Graphics, e.ClipRectangle);
+                ProgressBarRenderer.DrawHorizontalBar(e.Graphics, this.ClientRectangle);
 
-            // At small widths the arcs of the fill path overlap, so near zero progress the fill
-            // can be drawn as a small blob rather than vanishing.
-            using (GraphicsPath GraphPath = GetRoundPath(Values, Radius))
+            // With no progress there is no fill: the arcs of an empty fill path would overlap
+            // into a small blob.
+            if (Values.Width > 0)
             {
-                using (SolidBrush sb = new SolidBrush(Color.FromArgb(84, 86, 93))) 
+                using (GraphicsPath GraphPath = GetRoundPath(Values, Radius))
                 {
-                    e.Graphics.FillPath(sb, GraphPath);
+                    using (SolidBrush sb = new SolidBrush(Color.FromArgb(84, 86, 93))) 
+                    {
+                        e.Graphics.FillPath(sb, GraphPath);
+                    }
                 }
             }
         }

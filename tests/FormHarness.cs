@@ -99,7 +99,6 @@ namespace MiteRen.Tests
             return true;
         }
 
-        // The temporary folder stays: the form's WMI watchers go on polling it after the form is gone.
         public void Dispose()
         {
             if (Form != null && !Form.IsDisposed)

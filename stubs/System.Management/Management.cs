@@ -170,6 +170,7 @@ namespace System.Management
         private readonly bool creation;
         private readonly TimeSpan interval;
         private readonly string classFolder;
+        private volatile bool running;
 
         public event EventArrivedEventHandler EventArrived;
 
@@ -184,15 +185,18 @@ namespace System.Management
         }
 
         /// <summary>Polls the class's folder on a background thread, raising EventArrived for each
-        /// instance that appeared (creation) or went away (deletion) since the last poll.</summary>
+        /// instance that appeared (creation) or went away (deletion) since the last poll, until Stop.</summary>
         public void Start()
         {
             var known = ManagementBaseObject.ReadClass(classFolder);
+            running = true;
             new Thread(() =>
             {
                 while (true)
                 {
                     Thread.Sleep(interval);
+                    if (!running)
+                        return;
                     var now = ManagementBaseObject.ReadClass(classFolder);
                     var changed = creation
                         ? now.Where(i => !known.ContainsKey(i.Key))
@@ -203,6 +207,11 @@ namespace System.Management
                     known = now;
                 }
             }) { IsBackground = true, Name = "WMI stand-in watcher" }.Start();
+        }
+
+        public void Stop()
+        {
+            running = false;
         }
     }
 }

@@ -49,7 +49,7 @@ namespace MiteRen
         //-----------------------------------------------------------------------------------------
         #region Class
         private USBDevice USBDradeto                     = new USBDevice();
-        private PrivateFontCollection privateFon;
+        private PrivateFontCollection privateFontCollection;
         private ManagementEventWatcher watcher;
         private ManagementEventWatcher removeWatcher;
         #endregion
@@ -627,26 +627,26 @@ namespace MiteRen
             // Fonts are applied to top-level controls and to the direct children of each panel
             // only, one level deep. The label and buttons keep their sizes and change only their
             // family.
-            privateFon = new PrivateFontCollection();
+            privateFontCollection = new PrivateFontCollection();
             if (File.Exists(v_FontDirPath + v_FontFileName))
             {
                 // Families[0] is the family from the single file added here.
-                privateFon.AddFontFile(v_FontDirPath + v_FontFileName);
+                privateFontCollection.AddFontFile(v_FontDirPath + v_FontFileName);
 
                 foreach (Control c in this.Controls)
-                    c.Font = new Font(privateFon.Families[0], c.Font.Size);
+                    c.Font = new Font(privateFontCollection.Families[0], c.Font.Size);
 
                 foreach (Control c in panelMainPage.Controls)
-                    c.Font = new Font(privateFon.Families[0], c.Font.Size);
+                    c.Font = new Font(privateFontCollection.Families[0], c.Font.Size);
 
                 foreach (Control c in panelErrorPage.Controls)
-                    c.Font = new Font(privateFon.Families[0], c.Font.Size);
+                    c.Font = new Font(privateFontCollection.Families[0], c.Font.Size);
 
                 foreach (Control c in panelSuccessPage.Controls)
-                    c.Font = new Font(privateFon.Families[0], c.Font.Size);
+                    c.Font = new Font(privateFontCollection.Families[0], c.Font.Size);
 
                 foreach (Control c in panelSettingPage.Controls)
-                    c.Font = new Font(privateFon.Families[0], c.Font.Size);
+                    c.Font = new Font(privateFontCollection.Families[0], c.Font.Size);
             }
         }
         #endregion
@@ -677,7 +677,7 @@ namespace MiteRen
             base.Dispose(disposing);
             // Released only once the controls that use its fonts are gone.
             if (disposing)
-                privateFon.Dispose();
+                privateFontCollection.Dispose();
         }
 
         /// <summary>

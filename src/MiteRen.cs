@@ -536,10 +536,7 @@ namespace MiteRen
             finder.Dispose();
             if (drivers.Count == 0)
             {
-                string messageBoxText = v_install_driver_message;
-                string caption = v_install_driver_title;
-                MessageBoxButtons button = MessageBoxButtons.OKCancel;
-                if (MessageBox.Show(messageBoxText, caption, button, System.Windows.Forms.MessageBoxIcon.Information) == DialogResult.OK)
+                if (MessageBox.Show(v_install_driver_message, v_install_driver_title, MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK)
                 {
                     if (File.Exists(v_DriverDirPath + v_DriverInstallerName))
                     {

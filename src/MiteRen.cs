@@ -217,7 +217,7 @@ namespace MiteRen
                                 {
                                     // This runs on the UI thread: 100 steps of 5 ms block the
                                     // window for about half a second while the bar fills.
-                                    for (int i = 0; i < 100; i++)
+                                    for (int i = 0; i < progressBar.Maximum; i++)
                                     {
                                         progressBar.Value += 1;
                                         System.Threading.Thread.Sleep(5);
